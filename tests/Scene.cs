@@ -28,7 +28,15 @@ public abstract class Scene {
 		return box;
 	}
 
-	// A touch for the next frame at a screen place, seen through a camera at the origin, then the frame.
+	protected static HudCameraScript Hud (float seconds) {
+		GameObject camera = Thing ("HUD camera");
+		camera.tag = "Hud Camera";
+		HudCameraScript hud = camera.AddComponent<HudCameraScript> ();
+		hud.remaningTime = seconds;
+		return hud;
+	}
+
+	// A touch for the next frame at a screen place, seen through a camera at x = y = 0, then the frame.
 	protected static void Touch (float x, float y, TouchPhase phase, float dy = 0) {
 		Engine.touches.Add (new Touch { position = new Vector2 (x, y), phase = phase, deltaPosition = new Vector2 (0, dy) });
 		Engine.Frame ();

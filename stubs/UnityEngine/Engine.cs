@@ -13,31 +13,19 @@ namespace UnityEngine {
 		public static List<Touch> touches = new List<Touch> ();
 
 		internal static List<GameObject> scene = new List<GameObject> ();
-		internal static List<Object> doomed = new List<Object> ();
+		internal static List<GameObject> doomed = new List<GameObject> ();
 		internal static List<Routine> routines = new List<Routine> ();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
-		static int frameCount;
 
-		internal class Routine {
-			public MonoBehaviour owner;
-			public string name;
-			public IEnumerator body;
-			public float resume;
-			public int frame;
-			public bool done;
-		}
+		internal class Routine { public MonoBehaviour owner; public string name; public IEnumerator body; public float resume; public bool done; }
 
 		// Host side: starts afresh, with an empty scene and empty PlayerPrefs.
 		public static void Reset () {
 			scene.ForEach (End);
-			scene.Clear ();
-			doomed.Clear ();
-			routines.Clear ();
+			foreach (IList list in new IList[] { scene, doomed, routines, keys, touches })
+				list.Clear ();
 			touching.Clear ();
-			keys.Clear ();
-			touches.Clear ();
 			PlayerPrefs.prefs.Clear ();
-			Time.time = Time.deltaTime = 0;
 			Application.loadedLevel = 0;
 			Application.loadedLevelName = null;
 			Application.quit = false;
@@ -45,9 +33,9 @@ namespace UnityEngine {
 
 		// Host side: runs one frame that lasts the given seconds.
 		public static void Frame (float seconds = 0.02f) {
-			frameCount++;
 			Time.deltaTime = seconds;
 			Time.time += seconds;
+			Routine[] waiting = routines.ToArray ();
 			List<MonoBehaviour> all = Live ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToList ();
 			List<MonoBehaviour> fresh = all.FindAll (b => !b.started);
 			fresh.ForEach (b => b.started = true);
@@ -55,13 +43,10 @@ namespace UnityEngine {
 			fresh.ForEach (b => Call (b, "Start"));
 			Touching ();
 			all.ForEach (b => Call (b, "Update"));
-			foreach (Routine r in routines.ToArray ())
-				if (r.frame < frameCount && r.resume <= Time.time)
+			foreach (Routine r in waiting)
+				if (r.resume <= Time.time)
 					Step (r);
-			foreach (Object o in doomed) {
-				if (o is GameObject g) End (g);
-				else if (o is Component c) { c.dead = true; c.gameObject.components.Remove (c); }
-			}
+			doomed.ForEach (End);
 			doomed.Clear ();
 			scene.RemoveAll (g => g.dead);
 			keys.Clear ();
@@ -94,21 +79,21 @@ namespace UnityEngine {
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++) {
 					Collider a = boxes [i], b = boxes [j];
-					float[] pa = a.transform.position.Axes (), pb = b.transform.position.Axes (), sa = a.size.Axes (), sb = b.size.Axes ();
-					if (Enumerable.Range (0, 3).Any (k => System.Math.Abs (pa [k] - pb [k]) >= (sa [k] + sb [k]) / 2)) {
+					Vector3 d = a.transform.position - b.transform.position, s = a.size + b.size;
+					if (System.Math.Abs (d.x) * 2 >= s.x || System.Math.Abs (d.y) * 2 >= s.y || System.Math.Abs (d.z) * 2 >= s.z) {
 						touching.Remove ((a, b));
 						continue;
 					}
 					if (!touching.Add ((a, b)))
 						continue;
-					bool trigger = a.isTrigger || b.isTrigger;
-					Send (a.gameObject, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? b : new Collision { gameObject = b.gameObject });
-					Send (b.gameObject, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? a : new Collision { gameObject = a.gameObject });
+					Send (a, b, a.isTrigger || b.isTrigger);
+					Send (b, a, a.isTrigger || b.isTrigger);
 				}
 		}
 
-		static void Send (GameObject g, string message, object arg) {
-			g.components.OfType<MonoBehaviour> ().ToList ().ForEach (b => Call (b, message, arg));
+		static void Send (Collider to, Collider other, bool trigger) {
+			foreach (MonoBehaviour b in to.gameObject.components.OfType<MonoBehaviour> ().ToList ())
+				Call (b, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? other : new Collision { gameObject = other.gameObject });
 		}
 
 		internal static void Run (MonoBehaviour owner, IEnumerator body, string name) {
@@ -119,7 +104,6 @@ namespace UnityEngine {
 
 		// yield null waits one frame, WaitForSeconds waits game time.
 		static void Step (Routine r) {
-			r.frame = frameCount;
 			if (r.done || r.owner.dead || !r.body.MoveNext ())
 				routines.Remove (r);
 			else

@@ -11,8 +11,8 @@ namespace UnityEngine {
 		internal bool dead, kept;
 
 		// Takes effect at the end of the frame.
-		public static void Destroy (Object o) { Engine.doomed.Add (o); }
-		public static void DontDestroyOnLoad (Object o) { (o as GameObject ?? ((Component)o).gameObject).kept = true; }
+		public static void Destroy (GameObject o) { Engine.doomed.Add (o); }
+		public static void DontDestroyOnLoad (GameObject o) { o.kept = true; }
 		// As in the engine, a destroyed object compares equal to null.
 		public static bool operator == (Object a, Object b) { return ReferenceEquals (a, b) || (a is null || a.dead) && (b is null || b.dead); }
 		public static bool operator != (Object a, Object b) { return !(a == b); }

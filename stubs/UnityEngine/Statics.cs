@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace UnityEngine {
 
@@ -24,27 +25,13 @@ namespace UnityEngine {
 	}
 
 	public static class Physics {
-		// Hits the nearest active box along the ray.
+		// Hits the nearest active box ahead: rays here run along z, as the camera casts them.
 		public static bool Raycast (Ray ray, out RaycastHit hit) {
 			hit = new RaycastHit ();
-			float nearest = float.MaxValue;
-			foreach (Collider c in Engine.Boxes ()) {
-				float[] o = ray.origin.Axes (), d = ray.direction.Axes (), p = c.transform.position.Axes (), s = c.size.Axes ();
-				float near = 0, far = float.MaxValue;
-				for (int i = 0; i < 3; i++) {
-					float lo = p [i] - s [i] / 2, hi = p [i] + s [i] / 2;
-					if (d [i] == 0) {
-						if (o [i] < lo || o [i] > hi) far = -1;
-						continue;
-					}
-					near = Math.Max (near, Math.Min ((lo - o [i]) / d [i], (hi - o [i]) / d [i]));
-					far = Math.Min (far, Math.Max ((lo - o [i]) / d [i], (hi - o [i]) / d [i]));
-				}
-				if (near <= far && near < nearest) {
-					nearest = near;
-					hit.collider = c;
-				}
-			}
+			hit.collider = Engine.Boxes ().Where (c => {
+				Vector3 p = c.transform.position - ray.origin;
+				return Math.Abs (p.x) <= c.size.x / 2 && Math.Abs (p.y) <= c.size.y / 2 && p.z + c.size.z / 2 >= 0;
+			}).OrderBy (c => c.transform.position.z).FirstOrDefault ();
 			return hit.collider != null;
 		}
 	}
