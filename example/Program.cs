@@ -1,6 +1,5 @@
-// The start: builds the game's first scene, the main menu, as the engine does at launch, and runs frames
-// through the stand-in engine. Each line of input is a key pressed for a frame (Escape) or a menu button
-// clicked (Play, More, Exit, Yes, No); after each frame it prints what is shown and the level asked for.
+// The start: builds the main menu as the engine does at launch and runs a frame for each line of input,
+// a key (Escape) or a menu button (Play, More, Exit, Yes, No), printing what changed.
 using System;
 using System.Linq;
 using UnityEngine;
