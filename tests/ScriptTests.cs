@@ -98,9 +98,9 @@ public class ScriptTests : Scene {
 		marker.transform.localScale = new Vector3 (2, 2, 2);
 		marker.AddComponent<ItweenScaling> ();
 		Engine.Frame ();
-		foreach (float at in new float[] { 0, 3, 6, 3, 0 }) {
+		foreach (float at in new[] { 0, 1.5f, 3, 4.5f, 6, 4.5f, 3, 1.5f, 0 }) {
 			Assert.Equal (new Vector3 (at, 3, at), marker.transform.position);
-			Engine.Frame (0.25f);
+			Engine.Frame (0.125f);
 		}
 	}
 }
